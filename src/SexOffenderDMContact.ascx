@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Welririx.Misc.SexOffenderDMContact" %>
+<wx:SubProcessBox id="spbSexOffenderContact" runat="server" />
