@@ -64,7 +64,9 @@ namespace Welririx.UI.Web
 	{
 		public AppletPage	Page;
 
-		public abstract void Apply();
+		public virtual void Apply()
+		{
+		}
 	}
 
 	/// <summary>
@@ -74,7 +76,6 @@ namespace Welririx.UI.Web
 	{
 		private string		tabClientId;
 		private string		controlPath;
-		private Control		view;
 
 		public CmdFillTab(string sourceId, string tabClientId, string controlPath, bool reload, string arguments)
 		{
@@ -88,23 +89,14 @@ namespace Welririx.UI.Web
 			{
 				Panel		tab = new Panel();
 
-				tab.ID	= tabClientId;
-				view	= Page.LoadControl(controlPath);
-				tab.Controls.Add(view);
+				tab.ID = tabClientId;
+				tab.Controls.Add(Page.LoadControl(controlPath));
 				Page.Controls.Add(tab);
 				return new Result(true, "");
 			}
 			catch (HttpException e)
 			{
 				return new Result(false, e.Message);
-			}
-		}
-
-		public override void Apply()
-		{
-			if (view == null)
-			{
-				PreloadChildControls();
 			}
 		}
 	}
@@ -210,9 +202,13 @@ namespace Welririx.UI.Web
 	/// </summary>
 	public class AppletHost : MarshalByRefObject
 	{
-		public string Request(string query)
+		/// <summary>
+		/// Requests the page for the applet's method, with key left out when it is null.
+		/// </summary>
+		public string Request(string applet, string method, string tab, object key)
 		{
 			StringWriter	writer = new StringWriter();
+			string			query = "applet=" + applet + "&method=" + method + "&tab=" + tab + (key == null ? "" : "&key=" + key);
 
 			HttpRuntime.ProcessRequest(new SimpleWorkerRequest("Applet.axd", query, writer));
 			return writer.ToString();
@@ -226,13 +222,8 @@ namespace Welririx.UI.Web
 		public static void Main(string[] args)
 		{
 			string		webRoot = Path.GetDirectoryName(Path.GetDirectoryName(typeof(AppletHost).Assembly.Location));
-			string		query = "applet=" + args[0] + "&method=" + args[1] + "&tab=" + args[2];
 
-			if (args.Length > 3)
-			{
-				query += "&key=" + args[3];
-			}
-			Console.WriteLine(Create(webRoot).Request(query));
+			Console.WriteLine(Create(webRoot).Request(args[0], args[1], args[2], args.Length > 3 ? args[3] : null));
 		}
 	}
 }

@@ -17,19 +17,18 @@ namespace Welririx.Misc.Tests
 	{
 		static readonly string		webRoot = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src"));
 		static readonly string		webConfig = File.ReadAllText(Path.Combine(webRoot, "Web.config"));
+		static readonly string		connection = XDocument.Parse(webConfig).Descendants("add").Single(add => (string)add.Attribute("name") == "Welririx").Attribute("connectionString").Value;
 		static readonly AppletHost	host = AppletHost.Create(webRoot);
 
 		const int	Address = 9001, Contact = 9002;
 
 		static string Tab(AppletHost on, string applet, string method, object key)
 		{
-			return on.Request("applet=" + applet + "&method=" + method + "&tab=tab" + (key == null ? "" : "&key=" + key));
+			return on.Request(applet, method, "tab", key);
 		}
 
 		static void Sql(string sql)
 		{
-			string		connection = XDocument.Parse(webConfig).Descendants("add").Single(add => (string)add.Attribute("name") == "Welririx").Attribute("connectionString").Value;
-
 			using (MySqlConnection db = new MySqlConnection(connection))
 			{
 				db.Open();
