@@ -83,7 +83,7 @@ namespace Welririx.Misc.Tests
 		public void SexOffenderReportShowsTheFirstRowOfAContact()
 		{
 			Sql("INSERT INTO WELRIRIX.SEXOFFEND VALUES " +
-				"(9901,9002,'C-1','Al','Bo','Cy','1970-01-02','M','W','6-0','180','BRN','BLK','scar','2021-01-01','Elm','St','2','Town','NY','10001','Kings','555-3','2021-02-02','2010-03-03','NJ','Offense A','1','F','Y')," +
+				"(9901,9002,'C-1','Al','Bo','Cy','1970-01-02','M','W','6-0','180','BRN','BLK','scar','2021-01-01','Elm','St','2','Town','NY','10001','Kings','555-3','2021-02-02','2010-03-03','NJ','Offense <A> & B','1','F','Y')," +
 				"(9902,9002,'C-2','Xa','Ya','Za','1971-01-02','F','B','5-0','120','BLU','RED','none','2022-01-01','Oak','Ave','3','City','CT','06001','Kent','555-4','2022-02-02','2011-03-03','CT','Offense B','2','M','N')");
 
 			string		html = Tab(host, "SexOffenderApplet", "DMTabSexOffenderContact", Contact);
@@ -93,7 +93,7 @@ namespace Welririx.Misc.Tests
 			Assert.Contains(">Al  Bo  Cy</TD>", html);
 			Assert.Contains(">" + string.Format("{0:d}", new DateTime(1970, 1, 2)) + "</TD>", html);
 			Assert.Contains("  Elm St 2 Town NY 10001 Kings 555-3</TD>", html);
-			Assert.Contains(">Offense A</TD>", html);
+			Assert.Contains(">Offense &lt;A&gt; &amp; B</TD>", html);
 			Assert.DoesNotContain("C-2", html);
 		}
 
