@@ -92,12 +92,10 @@ namespace Welririx.Misc
 	
 							if( ds.Tables.Count > 0 )
 							{
-								DataTable dt = ds.Tables[0];
-
 								// ClearFirst replaces the rows already on the client instead of
 								// adding to them.
 								modGrid.ClearFirst = true;
-								modGrid.AppendRows(dt);
+								modGrid.AppendRows(ds.Tables[0]);
 								VContext.Page.AddCommand(modGrid);
 							}
 						}
@@ -175,10 +173,8 @@ namespace Welririx.Misc
 	
 							if( ds.Tables.Count > 0 )
 							{
-								DataTable dt = ds.Tables[0];
-
 								modGrid.ClearFirst = true;
-								modGrid.AppendRows(dt);
+								modGrid.AppendRows(ds.Tables[0]);
 								VContext.Page.AddCommand(modGrid);
 							}
 						}

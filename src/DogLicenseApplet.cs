@@ -87,11 +87,9 @@ namespace Welririx.Misc
 	
 							if( ds.Tables.Count > 0 )
 							{
-								DataTable dt = ds.Tables[0];
-
 								// ClearFirst replaces any rows already on the client.
 								modGrid.ClearFirst = true;
-								modGrid.AppendRows(dt);
+								modGrid.AppendRows(ds.Tables[0]);
 								VContext.Page.AddCommand(modGrid);
 							}
 						}

@@ -126,7 +126,7 @@ namespace Welririx.Misc
 				// missing column, and GetValue(-1) then throws. Every name used here must
 				// therefore stay in the SELECT. The {0:d} format prints dates as short dates, and
 				// a null database value prints as empty text.
-				string	strContent	= " <style>TD { font-size:8pt; } .USATitle { color:#8192b3; font-weight:bold;} .USALabel { color:#8192b3;}</style>"
+				rtnContent = " <style>TD { font-size:8pt; } .USATitle { color:#8192b3; font-weight:bold;} .USALabel { color:#8192b3;}</style>"
 					+ "<TABLE id='Table1' height='160' class='edit' style='padding-top:0px; padding-bottom:0px;' cellSpacing='0' cellPadding='0' width='600px' border='0'>"
 					+ "<TR>"
 					+ "<TD colspan='4'>"
@@ -199,7 +199,6 @@ namespace Welririx.Misc
 					+ "<TD align='right' style='PADDING-RIGHT: 23px'>" + HttpUtility.HtmlEncode(table.Rows[0].ItemArray.GetValue(table.Columns.IndexOf("HAIR"))) + "</TD>"
 					+ "</TR>"
 					+ "</TABLE>" ;
-				rtnContent = strContent;
 
 			}
 

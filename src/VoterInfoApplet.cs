@@ -91,10 +91,8 @@ namespace Welririx.Misc
 	
 							if( ds.Tables.Count > 0 )
 							{
-								DataTable dt = ds.Tables[0];
-
 								modGrid.ClearFirst = true;
-								modGrid.AppendRows(dt);
+								modGrid.AppendRows(ds.Tables[0]);
 								VContext.Page.AddCommand(modGrid);
 							}
 						}
@@ -174,10 +172,8 @@ namespace Welririx.Misc
 	
 							if( ds.Tables.Count > 0 )
 							{
-								DataTable dt = ds.Tables[0];
-
 								modGrid.ClearFirst = true;
-								modGrid.AppendRows(dt);
+								modGrid.AppendRows(ds.Tables[0]);
 								VContext.Page.AddCommand(modGrid);
 							}
 						}
