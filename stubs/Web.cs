@@ -1,5 +1,5 @@
 // Stand-in for the host web framework: the applets' base, the commands that they queue, the page
-// that runs an applet's method and renders its commands, and the start that hosts that page.
+// that runs an applet's method and renders its commands, and the program that hosts that page.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -197,7 +197,7 @@ namespace Welririx.UI.Web
 	}
 
 	/// <summary>
-	/// The start: hosts the web root (the folder above this program's bin) in-process and prints
+	/// The program: hosts the web root (the folder above this program's bin) in-process and prints
 	/// the page that an applet's method fills, from arguments: applet, method, tab [, key].
 	/// </summary>
 	public class AppletHost : MarshalByRefObject

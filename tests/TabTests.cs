@@ -10,7 +10,7 @@ using Xunit;
 namespace Welririx.Misc.Tests
 {
 	/// <summary>
-	/// Each job through the start's page in an in-process ASP.NET host, with its own rows in the
+	/// Each tab through AppletHost's page in an in-process ASP.NET host, with its own rows in the
 	/// local MariaDB that src/Web.config names. The rows go again after each test.
 	/// </summary>
 	public class TabTests : IDisposable
